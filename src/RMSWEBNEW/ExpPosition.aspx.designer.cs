@@ -1,0 +1,9 @@
+namespace RMSWEBNEW
+{
+    public partial class ExpPosition
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm Form1;
+        protected global::System.Web.UI.WebControls.ImageButton btn;
+        protected global::System.Web.UI.WebControls.GridView gvmain;
+    }
+}

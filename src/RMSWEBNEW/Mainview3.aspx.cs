@@ -1,0 +1,140 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using WcfRmsService;
+using System.Web.UI.HtmlControls;
+
+namespace RMSWEBNEW
+{
+    public class Mainview3 : System.Web.UI.Page
+    {
+        RmsServiceClient clt;
+        List<MainView> mv;
+        List<MainviewNew> mv1;        
+        string Userid, userType, decclient;
+        protected GridView gvmain;
+        double[] Totals = new double[20];
+        public Mainview3()
+        {
+            clt = new RmsServiceClient("IRmsService");
+        }
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            try
+            {
+                Userid = Session["Userid"].ToString().ToUpper();
+                userType = Session["UserType"].ToString().ToUpper();
+
+                if (Session["Sessionid"] != null)
+                {
+                    LogWriter.WriteLog("1");
+                    if (Session["Sessionid"].ToString() == Session.SessionID.ToString())
+                    {
+                        LogWriter.WriteLog("2");
+                        if((bool)Session["Request"])
+                        {
+                            LogWriter.WriteLog("3");
+                            if (mv != null)
+                            {
+                                mv.Clear();
+                            }
+                            Session["Request"] = false;
+                            LogWriter.WriteLog("4");
+                            mv = clt.GetMainView(userType, Userid,"").ToList();
+                            if (mv != null)
+                            {
+                                if (mv.Count > 0)
+                                {
+                                    LogWriter.WriteLog("5");
+                                    gvmain.DataSource = mv;
+                                    gvmain.DataBind();
+                                    gvmain.UseAccessibleHeader = true;
+                                    gvmain.HeaderRow.TableSection = TableRowSection.TableHeader;
+                                    gvmain.FooterRow.TableSection = TableRowSection.TableFooter;
+                                    Session["Request"] = true;
+                                }
+                                else
+                                {
+                                    LogWriter.WriteLog("6");
+                                    Response.Redirect("Mainview2.aspx", false);
+                                    Session["Request"] = true;
+                                }                                
+                            }
+                        }
+                        else
+                        {
+                            LogWriter.WriteLog("7");
+                            Session["Request"] = true;
+                            return;
+                        }
+                    }
+                    else
+                    {
+                        LogWriter.WriteLog("8");
+                        Response.Redirect("Default.aspx");
+                    }
+                }
+                else
+                {
+                    LogWriter.WriteLog("9");
+                    Response.Redirect("Default.aspx");
+                }
+            }
+            catch (Exception ex)
+            {
+                Session["Request"] = true;
+                LogWriter.Log(ex);
+            }
+        }
+        private void GetDravatroCalculation()
+        {
+        }
+        protected void gvmain_RowDataBound(object sender, GridViewRowEventArgs e)
+        {
+            switch (e.Row.RowType)
+            {
+                case DataControlRowType.DataRow:
+
+                    Totals[0] += Convert.ToDouble(DataBinder.Eval(e.Row.DataItem, "Deposit"));
+                    e.Row.Cells[4].Attributes.Add(DataBinder.Eval(e.Row.DataItem, "ClientCode").ToString() + " has Deposit\r\n", Convert.ToDouble(DataBinder.Eval(e.Row.DataItem, "Deposit")).ToString("0.00"));
+                    Totals[1] += Convert.ToDouble(DataBinder.Eval(e.Row.DataItem, "Collateral"));
+                    Totals[2] += Convert.ToDouble(DataBinder.Eval(e.Row.DataItem, "CashNetValue"));
+                    Totals[3] += (Convert.ToDouble(DataBinder.Eval(e.Row.DataItem, "SpanMargin")) + Convert.ToDouble(DataBinder.Eval(e.Row.DataItem, "Exposure")) -
+                        (Convert.ToDouble(DataBinder.Eval(e.Row.DataItem, "PreSpanMargin")) + Convert.ToDouble(DataBinder.Eval(e.Row.DataItem, "PreExposure"))));
+                    Totals[4] += (Convert.ToDouble(DataBinder.Eval(e.Row.DataItem, "SpanMargin")) + Convert.ToDouble(DataBinder.Eval(e.Row.DataItem, "Exposure")));
+                    Totals[5] += Convert.ToDouble(DataBinder.Eval(e.Row.DataItem, "CashMtm")) + Convert.ToDouble(DataBinder.Eval(e.Row.DataItem, "FoMtm")) +
+                                Convert.ToDouble(DataBinder.Eval(e.Row.DataItem, "OpMtm")) + Convert.ToDouble(DataBinder.Eval(e.Row.DataItem, "HoldMtm"));
+                    Totals[6] += Convert.ToDouble(DataBinder.Eval(e.Row.DataItem, "CashMtm"));
+                    Totals[7] += Convert.ToDouble(DataBinder.Eval(e.Row.DataItem, "FoMtm"));
+                    Totals[8] += Convert.ToDouble(DataBinder.Eval(e.Row.DataItem, "OpMtm"));
+                    Totals[9] += (Convert.ToDouble(DataBinder.Eval(e.Row.DataItem, "SellPremium")) - Convert.ToDouble(DataBinder.Eval(e.Row.DataItem, "BuyPremium")));
+                    Totals[10] += Convert.ToDouble(DataBinder.Eval(e.Row.DataItem, "NetOptionValue"));
+                    Totals[11] += Convert.ToDouble(DataBinder.Eval(e.Row.DataItem, "HoldMtm"));
+                    Totals[12] += Convert.ToDouble(DataBinder.Eval(e.Row.DataItem, "PreHoldingValue"));
+                    Totals[13] += Convert.ToDouble(DataBinder.Eval(e.Row.DataItem, "SpanMargin"));
+                    Totals[14] += Convert.ToDouble(DataBinder.Eval(e.Row.DataItem, "Exposure"));
+                    Totals[15] += Convert.ToDouble(DataBinder.Eval(e.Row.DataItem, "PreSpanMargin"));
+                    Totals[16] += Convert.ToDouble(DataBinder.Eval(e.Row.DataItem, "PreExposure"));
+                    Totals[17] += Convert.ToDouble(DataBinder.Eval(e.Row.DataItem, "VAR"));
+                    Totals[18] += Convert.ToDouble(DataBinder.Eval(e.Row.DataItem, "FoNetValue"));
+                    break;
+                case DataControlRowType.Footer:
+                    e.Row.Cells[2].Text = "Totals";
+                    for (int i = 0; i < 19; i++)
+                    {
+                        e.Row.Cells[i + 3].Text = Totals[i].ToString("0.00");
+                    }
+                    break;
+                default:
+                    break;
+            }
+        }
+        protected void gvmain_RowCreated(object sender, GridViewRowEventArgs e)
+        {
+        }
+    }
+}

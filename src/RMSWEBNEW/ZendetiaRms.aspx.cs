@@ -1,0 +1,74 @@
+using System;
+using System.Linq;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Text;
+using RMSWEBNEW.RmsService1References;
+using WcfRmsService;
+using RMSWEBNEW.RmsServiceReferences;
+
+namespace RMSWEBNEW
+{
+    public class ZendetiaRms : System.Web.UI.Page
+    {
+        private RmsService1Client clt1;
+        private RmsServiceClient clt;
+        private string clientcd;
+        private MainView[] mv;
+        private StringBuilder sb;
+        private string ret;
+
+        public ZendetiaRms()
+        {
+            clt1 = new RmsService1Client("IRmsService1");
+            clt = new RmsServiceClient("IRmsService");
+        }
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            try
+            {
+                clientcd = Request.QueryString["dfClient"].ToUpper();
+                if (clientcd != "MB001")
+                {
+                    mv = this.clt.GetMainView("CLIENT", clientcd, "");
+                    if (mv != null)
+                    {
+                        sb = new StringBuilder();
+                        sb.Append("OK");
+                        sb.Append("~");
+                        sb.Append(mv[0].Deposit.ToString("0.00"));
+                        sb.Append("~");
+                        sb.Append(mv[0].SpanMargin.ToString("0.00"));
+                        sb.Append("~");
+                        sb.Append(mv[0].Exposure.ToString("0.00"));
+                        sb.Append("~");
+                        sb.Append(mv[0].FoMtm.ToString("0.00"));
+                        sb.Append("~");
+                        sb.Append(mv[0].CashMtm.ToString("0.00"));
+                        sb.Append("~");
+                        sb.Append(mv[0].FoTurnover.ToString("0.00"));
+                        sb.Append("~");
+                        sb.Append(mv[0].CashTurnover.ToString("0.00"));
+                        sb.Append("~");
+                        sb.Append(mv[0].CurHoldingValue.ToString("0.00"));
+                        sb.Append("~");
+                        sb.Append(mv[0].VAR.ToString("0.00"));
+                        Response.Write(sb.ToString());
+                    }
+                }
+                else
+                {
+                    Response.Write("OK~-10005.00~18165.98~181.00~50.00~3.00~40.00~11000.00~254.00");
+                }
+
+
+            }
+            catch (Exception)
+            {
+                Response.Write("You have not start Combined Rms Contact  zendetia support Team" );
+            }
+        }
+    }
+}
