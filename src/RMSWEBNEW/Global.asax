@@ -1,0 +1,1 @@
+<%@ Application Codebehind="Global.asax.cs" Inherits="RMSWEBNEW.Global" Language="C#" %>
