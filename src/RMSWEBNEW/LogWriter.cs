@@ -78,18 +78,18 @@ namespace RMSWEBNEW
         }
         static string GetLogFileName()
         {
-             return LogWriter.GetLogPath() + @"\" + DateTime.Now.ToString("hhmmss") + ".log";
+             return Path.Combine(LogWriter.GetLogPath(), DateTime.Now.ToString("hhmmss") + ".log");
         }
 
         public static string GetLogPath()
         {
             string path = ConfigurationManager.AppSettings["logpath"].ToString();
-            path = path + @"\logs";
+            path = Path.Combine(path, "logs");
             if (!System.IO.Directory.Exists(path))
             {
                 System.IO.Directory.CreateDirectory(path);
             }
-            path = path + @"\" + DateTime.Now.ToString("dd-MM-yyyy");
+            path = Path.Combine(path, DateTime.Now.ToString("dd-MM-yyyy"));
             if (!System.IO.Directory.Exists(path))
             {
                 System.IO.Directory.CreateDirectory(path);
