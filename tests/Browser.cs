@@ -57,9 +57,12 @@ public class Browser
     // The data rows of a grid with a header and a footer.
     public List<string[]> DataRows(string id) => Rows(id).Skip(1).SkipLast(1).ToList();
 
-    // The address of the first link whose text is given.
-    public string Link(string text) =>
-        WebUtility.HtmlDecode(Regex.Match(Html, "<a[^>]*href=\"([^\"]*)\"[^>]*>" + Regex.Escape(text) + "</a>").Groups[1].Value);
+    // The address of the link with that text in the grid row of that client.
+    public string Link(string client, string text)
+    {
+        var row = Regex.Matches(Html, "<tr[^>]*>(.*?)</tr>", RegexOptions.Singleline).First(r => r.Value.Contains(">" + client + "</a>")).Value;
+        return WebUtility.HtmlDecode(Regex.Match(row, "<a href='([^']*)'>" + Regex.Escape(text) + "</a>").Groups[1].Value);
+    }
 }
 
 // The records of the RMS service stand-in, from which the tests work out what the pages show.

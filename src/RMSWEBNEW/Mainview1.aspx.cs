@@ -26,11 +26,11 @@ namespace RMSWEBNEW
         {
             try
             {
-                Userid = Session["Userid"].ToString().ToUpper();
-                userType = Session["UserType"].ToString().ToUpper();
-                sexchange = Session["TM"].ToString().ToUpper();
                 if (Session["Sessionid"] != null)
                 {
+                    Userid = Session["Userid"].ToString().ToUpper();
+                    userType = Session["UserType"].ToString().ToUpper();
+                    sexchange = Session["TM"].ToString().ToUpper();
                     if (Session["Sessionid"].ToString() == Session.SessionID.ToString())
                     {
                         if ((bool)Session["Request"])
@@ -235,6 +235,7 @@ namespace RMSWEBNEW
         
         protected void gvmain_RowDataBound(object sender, GridViewRowEventArgs e)
         {
+            gvmain_RowCreated(sender, e);
             if (System.Configuration.ConfigurationManager.AppSettings["Totals"]=="Y")
             {
                 if (System.Configuration.ConfigurationManager.AppSettings["Accountid"] == "13689")  

@@ -26,11 +26,11 @@ namespace RMSWEBNEW
         {
             try
             {
-                Userid = Session["Userid"].ToString().ToUpper();
-                userType = Session["UserType"].ToString().ToUpper();
-
                 if (Session["Sessionid"] != null)
                 {
+                    Userid = Session["Userid"].ToString().ToUpper();
+                    userType = Session["UserType"].ToString().ToUpper();
+
                     LogWriter.WriteLog("1");
                     if (Session["Sessionid"].ToString() == Session.SessionID.ToString())
                     {
