@@ -146,8 +146,9 @@ namespace RmsService
         {
             var service = new RmsService(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "RmsData.xml"));
             var host = new ServiceHost(service);
-            host.AddServiceEndpoint(typeof(IRmsService), new BasicHttpBinding(), "http://localhost:8733/RmsService");
+            // Mono hands a request to the first endpoint whose address starts its URL: RmsService1 goes first.
             host.AddServiceEndpoint(typeof(IRmsService1), new BasicHttpBinding(), "http://localhost:8733/RmsService1");
+            host.AddServiceEndpoint(typeof(IRmsService), new BasicHttpBinding(), "http://localhost:8733/RmsService");
             host.Open();
             Console.WriteLine("RMS service stand-in on http://localhost:8733/RmsService and http://localhost:8733/RmsService1");
             Thread.Sleep(Timeout.Infinite);
