@@ -23,6 +23,8 @@ public class Browser
 
     public async Task<string> Get(string path) => await Read(await http.GetAsync(path));
 
+    public async Task<string> Post(string path) => await Read(await http.PostAsync(path, new FormUrlEncodedContent([])));
+
     public async Task<string> PostBack(params (string Name, string Value)[] fields)
     {
         var form = Regex.Matches(Html, "<input type=\"hidden\" name=\"([^\"]*)\" id=\"[^\"]*\" value=\"([^\"]*)\"")

@@ -53,6 +53,7 @@ namespace RMSWEBNEW
                     if (LD.UserType != "")
                     {
                         Session["Userid"] = LD.UserName;
+                        Session["TM"] = "";
                         Session["UserType"] = LD.UserType;
                         Session["Sessionid"] = Session.SessionID.ToString();
                         Session["Request"] = true;

@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="ClearSession.asmx.cs" Class="RMSWEBNEW.ClearSession" %>

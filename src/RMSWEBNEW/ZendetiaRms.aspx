@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="ZendetiaRms.aspx.cs" Inherits="RMSWEBNEW.ZendetiaRms" %>
