@@ -80,7 +80,7 @@ public static class Data
 
     public static double Num(string text) => double.Parse(text, CultureInfo.InvariantCulture);
 
-    static string Find(string path)
+    public static string Find(string path)
     {
         for (var dir = new DirectoryInfo(AppContext.BaseDirectory); dir != null; dir = dir.Parent)
             if (File.Exists(Path.Combine(dir.FullName, path))) return Path.Combine(dir.FullName, path);

@@ -52,6 +52,21 @@ public class MainViewTests
     }
 
     [Fact]
+    public async Task SiteAnswersAgainAfterTheApplicationRestarts()
+    {
+        var browser = new Browser();
+        await browser.Login("BR01", "br01pass");
+        // A changed Web.config restarts the application, which ends it and its sessions.
+        File.SetLastWriteTimeUtc(Data.Find("src/RMSWEBNEW/Web.config"), DateTime.UtcNow);
+        for (var i = 0; i < 30 && browser.Html.Contains("id=\"gvmain\""); i++)
+        {
+            await Task.Delay(500);
+            await browser.Get("Mainview1.aspx");
+        }
+        Assert.Equal("Default.aspx", browser.Page);
+    }
+
+    [Fact]
     public async Task LogoutSendsTheMainViewBackToLogin()
     {
         var browser = new Browser();

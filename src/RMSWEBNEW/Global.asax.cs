@@ -32,12 +32,12 @@ namespace RMSWEBNEW
 
         protected void Session_End(object sender, EventArgs e)
         {
-            FormsAuthentication.SignOut();
+            if (HttpContext.Current != null) FormsAuthentication.SignOut();
         }
 
         protected void Application_End(object sender, EventArgs e)
         {
-            FormsAuthentication.SignOut();
+            if (HttpContext.Current != null) FormsAuthentication.SignOut();
         }
     }
 }
