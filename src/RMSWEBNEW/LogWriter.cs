@@ -103,17 +103,17 @@ namespace RMSWEBNEW
             {
                 try
                 {
-                    if (vsLogFileName == null)
+                    if (vsLogFileName == null || Path.GetDirectoryName(vsLogFileName) != GetLogPath())
                     {
                         vsLogFileName = GetLogFileName();
                     }
                     fs = File.Open(vsLogFileName, FileMode.Append, FileAccess.Write);
-                    sLine = DateTime.Now.ToString("dd-MM-yyyy hh:mm:ss") + "            " + sender.ToString() + "                    " + ex.Message + "         " + ex.StackTrace + "\r\n";
-                    bt = System.Text.Encoding.ASCII.GetBytes(sLine);
+                    sLine = DateTime.Now.ToString("dd-MM-yyyy HH:mm:ss") + "            " + sender.ToString() + "                    " + ex.Message + "         " + ex.StackTrace + "\r\n";
+                    bt = System.Text.Encoding.UTF8.GetBytes(sLine);
                     fs.Write(bt, 0, bt.Length);
                     fs.Close();
                 }
-                finally { }
+                finally { if (fs != null) fs.Close(); }
             }
         }
 
@@ -123,17 +123,17 @@ namespace RMSWEBNEW
             {
                 try
                 {
-                    if (vsLogFileName == null)
+                    if (vsLogFileName == null || Path.GetDirectoryName(vsLogFileName) != GetLogPath())
                     {
                         vsLogFileName = GetLogFileName();
                     }
                     fs = File.Open(vsLogFileName, FileMode.Append, FileAccess.Write);
-                    sLine = DateTime.Now.ToString("dd-MM-yyyy hh:mm:ss") + "   " + ex + "\r\n";
-                    bt = System.Text.Encoding.ASCII.GetBytes(sLine);
+                    sLine = DateTime.Now.ToString("dd-MM-yyyy HH:mm:ss") + "   " + ex + "\r\n";
+                    bt = System.Text.Encoding.UTF8.GetBytes(sLine);
                     fs.Write(bt, 0, bt.Length);
                     fs.Close();
                 }
-                finally { }
+                finally { if (fs != null) fs.Close(); }
             }
         }
 
@@ -143,17 +143,17 @@ namespace RMSWEBNEW
             {
                 try
                 {
-                    if (vsLogFileName == null)
+                    if (vsLogFileName == null || Path.GetDirectoryName(vsLogFileName) != GetLogPath())
                     {
                         vsLogFileName = GetLogFileName();
                     }
                     fs = File.Open(vsLogFileName, FileMode.Append, FileAccess.Write);
-                    sLine = DateTime.Now.ToString("dd-MM-yyyy hh:mm:ss") + "                    " + ex.Message + "         " + ex.StackTrace + "\r\n";
-                    bt = System.Text.Encoding.ASCII.GetBytes(sLine);
+                    sLine = DateTime.Now.ToString("dd-MM-yyyy HH:mm:ss") + "                    " + ex.Message + "         " + ex.StackTrace + "\r\n";
+                    bt = System.Text.Encoding.UTF8.GetBytes(sLine);
                     fs.Write(bt, 0, bt.Length);
                     fs.Close();
                 }
-                finally { }
+                finally { if (fs != null) fs.Close(); }
             }
         }
 
@@ -218,7 +218,7 @@ namespace RMSWEBNEW
 
             try
             {
-                Messages.Add(msg);                
+                lock (_syncObject) Messages.Add(msg);
                 if (StatusChangeEvent != null)
                 {
                     StatusChangeEvent.Invoke(new StatusChangeEventArgs(msg));
