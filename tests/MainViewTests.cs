@@ -73,7 +73,10 @@ public class MainViewTests
         await browser.Login("BR01", "br01pass");
         await browser.PostBack(("btn.x", "1"), ("btn.y", "1"));
         Assert.Equal("Default.aspx", browser.Page);
-        await browser.Get("Mainview1.aspx");
-        Assert.Equal("Default.aspx", browser.Page);
+        foreach (var page in new[] { "Mainview1.aspx", "Mainview2.aspx", "Mainview3.aspx" })
+        {
+            await browser.Get(page);
+            Assert.Equal("Default.aspx", browser.Page);
+        }
     }
 }

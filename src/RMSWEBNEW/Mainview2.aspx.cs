@@ -26,10 +26,10 @@ namespace RMSWEBNEW
         {            
             try
             { 
-                Userid = Session["Userid"].ToString().ToUpper();
-                userType = Session["UserType"].ToString().ToUpper();
-                if (Session["Sessionid"].ToString() == Session.SessionID.ToString())
-                {                                        
+                if (Session["Sessionid"] != null && Session["Sessionid"].ToString() == Session.SessionID.ToString())
+                {
+                    Userid = Session["Userid"].ToString().ToUpper();
+                    userType = Session["UserType"].ToString().ToUpper();
                     if ((bool)Session["Request"])
                     {
                         if (mv != null)
@@ -71,7 +71,7 @@ namespace RMSWEBNEW
             if (e.Row.RowType == DataControlRowType.DataRow)
             {
                 Totals[0] += Convert.ToDouble(DataBinder.Eval(e.Row.DataItem, "Deposit"));
-                e.Row.Cells[4].Attributes.Add(DataBinder.Eval(e.Row.DataItem, "ClientCode").ToString() + " has Deposit\r\n", Convert.ToDouble(DataBinder.Eval(e.Row.DataItem, "Deposit")).ToString("0.00"));
+                e.Row.Cells[4].Attributes.Add("title", DataBinder.Eval(e.Row.DataItem, "ClientCode").ToString() + " has Deposit\r\n" + Convert.ToDouble(DataBinder.Eval(e.Row.DataItem, "Deposit")).ToString("0.00"));
                 Totals[1] += Convert.ToDouble(DataBinder.Eval(e.Row.DataItem, "Collateral"));
                 Totals[2] += Convert.ToDouble(DataBinder.Eval(e.Row.DataItem, "CashNetValue"));
                 Totals[3] += (Convert.ToDouble(DataBinder.Eval(e.Row.DataItem, "SpanMargin")) + Convert.ToDouble(DataBinder.Eval(e.Row.DataItem, "Exposure")) -

@@ -100,7 +100,7 @@ namespace RMSWEBNEW
                 case DataControlRowType.DataRow:
 
                     Totals[0] += Convert.ToDouble(DataBinder.Eval(e.Row.DataItem, "Deposit"));
-                    e.Row.Cells[4].Attributes.Add(DataBinder.Eval(e.Row.DataItem, "ClientCode").ToString() + " has Deposit\r\n", Convert.ToDouble(DataBinder.Eval(e.Row.DataItem, "Deposit")).ToString("0.00"));
+                    e.Row.Cells[4].Attributes.Add("title", DataBinder.Eval(e.Row.DataItem, "ClientCode").ToString() + " has Deposit\r\n" + Convert.ToDouble(DataBinder.Eval(e.Row.DataItem, "Deposit")).ToString("0.00"));
                     Totals[1] += Convert.ToDouble(DataBinder.Eval(e.Row.DataItem, "Collateral"));
                     Totals[2] += Convert.ToDouble(DataBinder.Eval(e.Row.DataItem, "CashNetValue"));
                     Totals[3] += (Convert.ToDouble(DataBinder.Eval(e.Row.DataItem, "SpanMargin")) + Convert.ToDouble(DataBinder.Eval(e.Row.DataItem, "Exposure")) -
