@@ -27,7 +27,7 @@ namespace RMSWEB
         {
             try
             {
-                if (Session["Sessionid"].ToString() == Session.SessionID.ToString())
+                if (Session["Sessionid"] != null && Session["Sessionid"].ToString() == Session.SessionID.ToString())
                 {
                     if ((bool)Session["Request"])
                     {

@@ -20,10 +20,10 @@ namespace RMSWEBNEW
         {
             try
             {
-                Userid = Session["Userid"].ToString().ToUpper();
-                userType = Session["UserType"].ToString().ToUpper();
-                if (Session["Sessionid"].ToString() == Session.SessionID.ToString())
+                if (Session["Sessionid"] != null && Session["Sessionid"].ToString() == Session.SessionID.ToString())
                 {
+                    Userid = Session["Userid"].ToString().ToUpper();
+                    userType = Session["UserType"].ToString().ToUpper();
                     if ((bool)Session["Request"])
                     {
                         Session["Request"] = false;

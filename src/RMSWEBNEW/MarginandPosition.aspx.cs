@@ -30,7 +30,7 @@ namespace RMSWEBNEW
         {
             try
             {
-                if (Session["Sessionid"].ToString() == Session.SessionID.ToString())
+                if (Session["Sessionid"] != null && Session["Sessionid"].ToString() == Session.SessionID.ToString())
                 {
                     if ((bool)Session["Request"])
                     {
