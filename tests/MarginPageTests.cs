@@ -57,6 +57,18 @@ public class MarginPageTests
         Assert.Equal(76000, Data.Num(gold[14]), 6);
     }
 
+    // Columns: 5 SpanMarginlot, 6 ExpMarginlot, 7 TotalMarginlot.
+    [Fact]
+    public async Task MinimumSpanOfNcdexCountsALotOnce()
+    {
+        var rows = await MinimumSpan("NCDEX", "31/12/2026");
+        // GUARSEED: price 5000, lot 5, span 2500 a unit, exposure 4% => 1000 a lot, 12500 + 1000 in all.
+        var guarseed = rows.Single(r => r[0] == "GUARSEED");
+        Assert.Equal(12500, Data.Num(guarseed[5]), 6);
+        Assert.Equal(1000, Data.Num(guarseed[6]), 6);
+        Assert.Equal(13500, Data.Num(guarseed[7]), 6);
+    }
+
     [Fact]
     public async Task MinimumSpanOfAnExpiryWithoutRowsIsEmpty()
     {

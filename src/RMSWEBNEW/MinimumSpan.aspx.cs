@@ -36,13 +36,13 @@ namespace RMSWEBNEW
         {
             try
             {
-                if (Session["Sessionid"].ToString() == Session.SessionID.ToString())
+                if (Session["Sessionid"] != null && Session["Sessionid"].ToString() == Session.SessionID.ToString())
                 {
                     if ((bool)Session["Request"])
                     {
                         Session["Request"] = false;
                         dtex = dfexpdate.Text;
-                        mr1 = this.clt1.GetMarginRequirment("ADMIN","ADMIN", DropDownList1.SelectedValue).ToList();
+                        mr1 = this.clt1.GetMarginRequirment(Session["UserType"].ToString().ToUpper(), Session["Userid"].ToString().ToUpper(), DropDownList1.SelectedValue).ToList();
                     }
                     else
                     {
@@ -166,8 +166,8 @@ namespace RMSWEBNEW
                         TotalMargin = ((m.Price * m.ExpMargin) / 100) * m.LotSize + (m.SpanMargin ),
                         SpanMarginlot = (m.SpanMargin * m.LotSize),
                         ExpMargin = (((m.Price * m.ExpMargin) / 100) * m.LotSize),
-                        ExpMarginlot = (((m.Price * m.ExpMargin) / 100) * m.LotSize)*m.LotSize,
-                        TotalMarginlot = (m.SpanMargin * m.LotSize ) + ((((m.Price * m.ExpMargin) / 100) * m.LotSize) * m.LotSize),
+                        ExpMarginlot = (((m.Price * m.ExpMargin) / 100) * m.LotSize),
+                        TotalMarginlot = (m.SpanMargin * m.LotSize ) + (((m.Price * m.ExpMargin) / 100) * m.LotSize),
                         Spanper = (m.SpanMargin / (m.Price * m.LotSize * m.comultiplier)) * 100 * m.LotSize,
                         expper = (m.ExpMargin),
                         Totalper = (m.SpanMargin / (m.Price * m.LotSize * m.comultiplier)) * 100 * m.LotSize + (m.ExpMargin),
