@@ -8,19 +8,33 @@ public class TextEndpointTests
     static string Figures(params double[] values) => "OK~" + string.Join("~", values.Select(v => v.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture)));
 
     [Fact]
-    public async Task ZendetiaRmsAnswersTheClientsFiguresOrTheErrorText()
+    public async Task ZendetiaRmsAnswersTheFiguresOfAClientTheUserMaySee()
     {
+        var stranger = new Browser();
+        await stranger.Get("ZendetiaRms.aspx?dfClient=C101");
+        Assert.Equal("Default.aspx", stranger.Page);
+
         var browser = new Browser();
+        await browser.Login("BR01", "br01pass");
         var c101 = Data.Of("Client").Single(c => c.Text("ClientCode") == "C101");
         var members = new[] { "Deposit", "SpanMargin", "Exposure", "FoMtm", "CashMtm", "FoTurnover", "CashTurnover", "CurHoldingValue", "VAR" };
         Assert.Equal(Figures(members.Select(m => c101.Num(m)).ToArray()), await browser.Get("ZendetiaRms.aspx?dfClient=c101"));
         Assert.Equal(NotStarted, await browser.Get("ZendetiaRms.aspx"));
+        Assert.Equal("", await browser.Get("ZendetiaRms.aspx?dfClient=C202"));
     }
 
     [Fact]
-    public async Task DepositUpdatesTheSegmentAndChecksItsParameters()
+    public async Task DepositUpdatesTheSegmentOfAClientTheUserMaySee()
     {
+        var stranger = new Browser();
+        await stranger.Get("deposit.aspx?dfClient=C202&dfSegment=MCX&dfDeposit=1");
+        Assert.Equal("Default.aspx", stranger.Page);
+        var branch = new Browser();
+        await branch.Login("BR01", "br01pass");
+        Assert.Equal("", await branch.Get("deposit.aspx?dfClient=C202&dfSegment=MCX&dfDeposit=2"));
+
         var browser = new Browser();
+        await browser.Login("ADMIN", "admin123");
         var c202 = Data.Of("Client").Single(c => c.Text("ClientCode") == "C202");
         Assert.Equal("OK", await browser.Get("deposit.aspx?dfClient=C202&dfSegment=MCX&dfDeposit=45000"));
         var deposit = c202.Num("Deposit_Nsefo") + 45000 + c202.Num("Deposit_Nsecd");

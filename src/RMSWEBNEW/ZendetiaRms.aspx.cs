@@ -27,13 +27,18 @@ namespace RMSWEBNEW
 
         protected void Page_Load(object sender, EventArgs e)
         {
+            if (Session["Sessionid"] == null || Session["Sessionid"].ToString() != Session.SessionID)
+            {
+                Response.Redirect("Default.aspx", false);
+                return;
+            }
             try
             {
                 clientcd = Request.QueryString["dfClient"].ToUpper();
                 if (clientcd != "MB001")
                 {
-                    mv = this.clt.GetMainView("CLIENT", clientcd, "");
-                    if (mv != null)
+                    mv = this.clt.GetMainView(Session["UserType"].ToString(), Session["Userid"].ToString(), "").Where(m => m.ClientCode.ToUpper() == clientcd).ToArray();
+                    if (mv != null && mv.Length > 0)
                     {
                         sb = new StringBuilder();
                         sb.Append("OK");

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
@@ -18,17 +19,24 @@ namespace RMSWEBNEW
         double Deposit;
         protected void Page_Load(object sender, EventArgs e)
         {
+            if (Session["Sessionid"] == null || Session["Sessionid"].ToString() != Session.SessionID)
+            {
+                Response.Redirect("Default.aspx", false);
+                return;
+            }
             try
             {
-                clientcd = Request.QueryString["dfClient"].ToUpper();
-                Segment = Request.QueryString["dfSegment"].ToUpper();
-                sDeposit = Request.QueryString["dfDeposit"].ToUpper();
+                clientcd = (Request.QueryString["dfClient"] ?? string.Empty).ToUpper();
+                Segment = (Request.QueryString["dfSegment"] ?? string.Empty).ToUpper();
+                sDeposit = (Request.QueryString["dfDeposit"] ?? string.Empty).ToUpper();
                 if ((clientcd != string.Empty) && (Segment != string.Empty) && (sDeposit != string.Empty))
                 {
                     if (double.TryParse(sDeposit, out Deposit))
                     {
+                        string userType = Session["UserType"].ToString(), Userid = Session["Userid"].ToString();
+                        bool mine = clt.GetMainView(userType, Userid, "").Concat(clt.GetMainViewNot(userType, Userid)).Any(m => m.ClientCode.ToUpper() == clientcd);
                         clientcd = clientcd + "#" + Segment;
-                        if (clt.UpdateDeposit(clientcd, Deposit))
+                        if (mine && clt.UpdateDeposit(clientcd, Deposit))
                         {
                             Response.Write("OK");
                         }
