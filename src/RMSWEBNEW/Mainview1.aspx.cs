@@ -16,6 +16,10 @@ namespace RMSWEBNEW
         {
             clt = new RmsServiceClient("IRmsService");
         }
+        protected void Page_Unload(object sender, EventArgs e)
+        {
+            if (clt.State == System.ServiceModel.CommunicationState.Faulted) clt.Abort(); else clt.Close();
+        }
         List<MainView> mvc;
         List<mainviewnew> mv;
         List<MainView> mv2;

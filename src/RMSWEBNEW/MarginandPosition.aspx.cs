@@ -26,6 +26,11 @@ namespace RMSWEBNEW
             clt = new RmsServiceClient("IRmsService");
             clt1 = new RmsService1Client("IRmsService1");
         }
+        protected void Page_Unload(object sender, EventArgs e)
+        {
+            if (clt.State == System.ServiceModel.CommunicationState.Faulted) clt.Abort(); else clt.Close();
+            if (clt1.State == System.ServiceModel.CommunicationState.Faulted) clt1.Abort(); else clt1.Close();
+        }
         protected void Page_Load(object sender, EventArgs e)
         {
             try

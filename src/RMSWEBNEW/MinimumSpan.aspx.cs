@@ -26,6 +26,10 @@ namespace RMSWEBNEW
         {
             clt1 = new RmsService1Client("IRmsService1");
         }
+        protected void Page_Unload(object sender, EventArgs e)
+        {
+            if (clt1.State == System.ServiceModel.CommunicationState.Faulted) clt1.Abort(); else clt1.Close();
+        }
 
         protected void Page_Load(object sender, EventArgs e)
         {

@@ -23,6 +23,10 @@ namespace RMSWEBNEW
         {
             clt = new RmsServiceClient("IRmsService");
         }
+        protected void Page_Unload(object sender, EventArgs e)
+        {
+            if (clt.State == System.ServiceModel.CommunicationState.Faulted) clt.Abort(); else clt.Close();
+        }
 
         protected void Page_Load(object sender, EventArgs e)
         {

@@ -24,6 +24,11 @@ namespace RMSWEBNEW
             clt1 = new RmsService1Client("IRmsService1");
             clt = new RmsServiceClient("IRmsService");
         }
+        protected void Page_Unload(object sender, EventArgs e)
+        {
+            if (clt1.State == System.ServiceModel.CommunicationState.Faulted) clt1.Abort(); else clt1.Close();
+            if (clt.State == System.ServiceModel.CommunicationState.Faulted) clt.Abort(); else clt.Close();
+        }
 
         protected void Page_Load(object sender, EventArgs e)
         {

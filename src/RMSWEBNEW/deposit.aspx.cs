@@ -13,6 +13,10 @@ namespace RMSWEBNEW
         {
             clt = new RmsServiceClient("IRmsService");
         }
+        protected void Page_Unload(object sender, EventArgs e)
+        {
+            if (clt.State == System.ServiceModel.CommunicationState.Faulted) clt.Abort(); else clt.Close();
+        }
         string clientcd = string.Empty;
         string sDeposit = string.Empty;
         string Segment = string.Empty;
