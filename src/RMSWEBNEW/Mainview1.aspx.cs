@@ -61,13 +61,13 @@ namespace RMSWEBNEW
                                     Collateral = m.Collateral,
                                     SpanMargin = (double)m.SpanMargin,
                                     Exposure = (double)m.Exposure,
-                                    FoMtm = (double)m.FoMtm,
-                                    OpMtm = (double)m.OpMtm,
-                                    SellPremium = (double)m.SellPremium,
-                                    BuyPremium = (double)m.BuyPremium,
-                                    PremiumNetValue = (double)m.PremiumNetValue,
+                                    FoMtm = m.FoMtm,
+                                    OpMtm = m.OpMtm,
+                                    SellPremium = m.SellPremium,
+                                    BuyPremium = m.BuyPremium,
+                                    PremiumNetValue = m.PremiumNetValue,
                                     TotalMargin = (double)(m.SpanMargin + m.Exposure) - ((m.PremiumNetValue < 0) ? m.PremiumNetValue : 0),
-                                    TotalDeposit = (double)(m.Deposit + m.Collateral),
+                                    TotalDeposit = m.Deposit + m.Collateral,
                                     Util = (double)((m.SpanMargin + m.Exposure) - (decimal)((m.PremiumNetValue < 0) ? m.PremiumNetValue : 0)) / ((m.Deposit + m.Collateral) > 0 ? (m.Deposit + m.Collateral) : 0) * 100
                                 }).ToList<mainviewnew>();
                                 if (mv != null)

@@ -154,10 +154,10 @@ namespace RMSWEBNEW
                         LotSize = m.LotSize,
                         Price = m.Price,
                         LotValue = m.Price * m.LotSize * m.comultiplier,
-                        AddLongMargin = (((m.Price * (double)m.LotSize * (double)m.comultiplier) / 100) * (double)(double)m.AddLongMargin),
-                        AddShortMargin = (((m.Price * (double)m.LotSize * (double)m.comultiplier) / 100) * (double)(double)m.AddShortMargin),
-                        SplLongMargin = (((m.Price * (double)m.LotSize * (double)m.comultiplier) / 100) * (double)(double)m.SplLongMargin),
-                        SplShortMargin = (((m.Price * (double)m.LotSize * (double)m.comultiplier) / 100) * (double)(double)m.SplShortMargin)
+                        AddLongMargin = (((m.Price * m.LotSize * m.comultiplier) / 100) * m.AddLongMargin),
+                        AddShortMargin = (((m.Price * m.LotSize * m.comultiplier) / 100) * m.AddShortMargin),
+                        SplLongMargin = (((m.Price * m.LotSize * m.comultiplier) / 100) * m.SplLongMargin),
+                        SplShortMargin = (((m.Price * m.LotSize * m.comultiplier) / 100) * m.SplShortMargin)
                     }).ToList();
                     break;
 
@@ -178,10 +178,10 @@ namespace RMSWEBNEW
                         LotSize = m.LotSize,
                         Price = m.Price,
                         LotValue = m.Price * m.LotSize * m.comultiplier,
-                        AddLongMargin = (((m.Price * (double)m.LotSize * (double)m.comultiplier) / 100) * (double)(double)m.AddLongMargin),
-                        AddShortMargin = (((m.Price * (double)m.LotSize * (double)m.comultiplier) / 100) * (double)(double)m.AddShortMargin),
-                        SplLongMargin = (((m.Price * (double)m.LotSize * (double)m.comultiplier) / 100) * (double)(double)m.SplLongMargin),
-                        SplShortMargin = (((m.Price * (double)m.LotSize * (double)m.comultiplier) / 100) * (double)(double)m.SplShortMargin)
+                        AddLongMargin = (((m.Price * m.LotSize * m.comultiplier) / 100) * m.AddLongMargin),
+                        AddShortMargin = (((m.Price * m.LotSize * m.comultiplier) / 100) * m.AddShortMargin),
+                        SplLongMargin = (((m.Price * m.LotSize * m.comultiplier) / 100) * m.SplLongMargin),
+                        SplShortMargin = (((m.Price * m.LotSize * m.comultiplier) / 100) * m.SplShortMargin)
                     }).ToList();
                     break;
 
