@@ -55,7 +55,7 @@ namespace RMSWEBNEW
                     }
                     if (mr1 != null)
                     {
-                        gvmain.DataSource = writehtml();
+                        gvmain.DataSource = GetSymbolMargins();
                         gvmain.DataBind();
                         gvmain.UseAccessibleHeader = true;
                         gvmain.HeaderRow.TableSection = TableRowSection.TableHeader;
@@ -77,7 +77,7 @@ namespace RMSWEBNEW
         }
 
 
-        private List<SymbolMargin> writehtml()
+        private List<SymbolMargin> GetSymbolMargins()
         {
             List<SymbolMargin> list1 = null;
             switch (DropDownList1.SelectedValue)
