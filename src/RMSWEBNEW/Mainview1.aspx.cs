@@ -314,13 +314,13 @@ namespace RMSWEBNEW
                     String[] numbers = System.Configuration.ConfigurationManager.AppSettings["FORMATSTR"].Split(',');
                     foreach (string num in numbers)
                     {
-                        int xx = Convert.ToInt32(num);
-                        if (e.Row.Cells[xx].Text != string.Empty)
+                        int column = Convert.ToInt32(num);
+                        if (e.Row.Cells[column].Text != string.Empty)
                         {
-                            if (Convert.ToDouble(e.Row.Cells[xx].Text) < 0)
+                            if (Convert.ToDouble(e.Row.Cells[column].Text) < 0)
                             {
-                                e.Row.Cells[xx].BackColor = Color.Red;
-                                e.Row.Cells[xx].ForeColor = Color.White;
+                                e.Row.Cells[column].BackColor = Color.Red;
+                                e.Row.Cells[column].ForeColor = Color.White;
                             }
                         }
                     }
